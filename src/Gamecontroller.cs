@@ -1075,13 +1075,12 @@ public class Gamecontroller : MonoBehaviour
      /// <summary>
      /// Acts on the results-screen choice for the current level. mainMenu saves stars through
      /// AddStars. nextLevel saves the next level name under "LevelName" and loads that level
-     /// through AddStarsLoadNextLevel. Levels 22 to 40 have no case here, so nothing happens for
-     /// them.
+     /// through AddStarsLoadNextLevel. Levels 22 to 40 take the default beside Level21's case.
      /// </summary>
      public void GameLevels()
     {
 
-        // Cases 1 to 21 are identical except for the debug line and LevelNine.
+        // The cases are identical except for the debug line.
         switch (Levels)
         {
             case selectedAction.LevelOne:
@@ -1188,12 +1187,8 @@ public class Gamecontroller : MonoBehaviour
                     levelManager.AddStarsLoadNextLevel(levelName);
                 }
                 break;
-            // Level nine ignores both flags and calls AddStars on every frame that its completion
-            // block runs.
+            // Level nine acts on both flags as level ten does.
             case selectedAction.LevelNine:
-                Debug.Log("complete");
-                levelManager.AddStars();
-                break;
             case selectedAction.LevelTen:
                 Debug.Log("complete");
                 if (mainMenu == true)
@@ -1338,6 +1333,7 @@ public class Gamecontroller : MonoBehaviour
                 }
                 break;
             case selectedAction.Level21:
+            default:
                 Debug.Log("complete");
                 if (mainMenu == true)
                 {

@@ -59,4 +59,39 @@ public class GamecontrollerTests
         Run(0.2f);
         Assert.True(controller.UiComplete.activeSelf);
     }
+
+    [Fact]
+    public void Level9WaitsForTheResultsButtons()
+    {
+        var controller = Load("level 9");
+        controller.CheckPoint = true;
+        Run(1f);
+        Assert.Equal("level 9", MadLevel.currentLevelName);
+        Assert.True(controller.UiComplete.activeSelf);
+        controller.LoadNextLevel();
+        Run(0.1f);
+        Assert.Equal(Gamecontroller.selectedAction.LevelTen, LevelScene.controller.Levels);
+    }
+
+    [Theory]
+    [InlineData(true, "level 23")]
+    [InlineData(false, "Main Menu")]
+    public void Levels22To40ActOnTheResultsButtons(bool nextLevel, string loaded)
+    {
+        var controller = Load("level 22");
+        PlayerPrefs.SetInt("level 22Stars", 0);
+        controller.CheckPoint = true;
+        Run(1f);
+        if (nextLevel)
+        {
+            controller.LoadNextLevel();
+        }
+        else
+        {
+            controller.LoadMainMenu();
+        }
+        Run(0.1f);
+        Assert.Equal(loaded, MadLevel.currentLevelName);
+        Assert.Equal(3, PlayerPrefs.GetInt("level 22Stars"));
+    }
 }
