@@ -13,8 +13,6 @@ namespace UnityEngine
     /// </summary>
     public class Object
     {
-        public string name { get; set; }
-
         /// <summary>
         /// The first such component on an active object of the loaded scene, or null.
         /// </summary>
@@ -35,7 +33,6 @@ namespace UnityEngine
 
         public GameObject(string name)
         {
-            this.name = name;
             activeSelf = true;
             scene.Add(this);
         }
