@@ -19,8 +19,8 @@ public class Gamecontroller : MonoBehaviour
 
     /// <summary>
     /// Each counter pairs a live value raised by an event handler with a target of the same kind
-    /// set in LoadLevelData. Completion needs the two to be equal, so a count that passes its
-    /// target never compares equal again.
+    /// set in LoadLevelData. Completion needs the live value to reach its target, so a count that
+    /// passes its target in one frame still completes.
     /// </summary>
     public int Pedestrains=0,CompleteForPedestrains;
     public int police=0;
@@ -32,8 +32,8 @@ public class Gamecontroller : MonoBehaviour
     public int vehicles = 0, CompleteForvehicles;
     /// <summary>
     /// Targets that the selected level's case leaves alone stay at their field value, which is 0
-    /// unless set in the inspector. A zero target compares equal to an untouched zero counter from
-    /// the first frame.
+    /// unless set in the inspector. A zero target is met by an untouched zero counter from the
+    /// first frame.
     /// </summary>
     public int completeForgorillaCageBreak = 0,  CompleteForAnimalCage, completeForPolice = 0, completeForFood;
     [SerializeField]
@@ -179,9 +179,9 @@ public class Gamecontroller : MonoBehaviour
         if (level1 == false && level2 == false && level3 == false && level4 == false && level5 == false && level6 == false && level7 == false && level8 == false && level9 == false && level10 == true)
         {       
         }
-        // Level 1 needs three things together: the cage count at its target, the police count at
-        // its target, and the checkpoint reached.
-        if (level1 == true && completeForgorillaCageBreak == gorillaCageBreak && completeForPolice == police && CheckPoint == true)
+        // Level 1 needs three things together: the cage count and the police count at or past
+        // their targets, and the checkpoint reached.
+        if (level1 == true && completeForgorillaCageBreak <= gorillaCageBreak && completeForPolice <= police && CheckPoint == true)
         {
             // Raised before the reward so listeners react on the same frame the condition is first
             // met.
@@ -219,9 +219,9 @@ public class Gamecontroller : MonoBehaviour
             }));
         }
 
-        // Vehicle levels compare with ==, so destroying more vehicles than the target before the
-        // check runs means this never completes.
-        if (level2 == true && CompleteForvehicles == vehicles)
+        // Vehicle levels complete once the vehicle count reaches its target, even when more
+        // vehicles than the target are destroyed before the check runs.
+        if (level2 == true && CompleteForvehicles <= vehicles)
         {
             Events.MissionCompleted(null,null);
             Debug.Log("game Complete");
@@ -245,7 +245,7 @@ public class Gamecontroller : MonoBehaviour
             }));
         }
 
-        if (level3 == true && CompleteForvehicles == vehicles)
+        if (level3 == true && CompleteForvehicles <= vehicles)
         {
             Events.MissionCompleted(null, null);
             GameLevels();
@@ -268,7 +268,7 @@ public class Gamecontroller : MonoBehaviour
         }
 
         //human kill counter
-        if (level4 == true && CompleteForPedestrains == Pedestrains)
+        if (level4 == true && CompleteForPedestrains <= Pedestrains)
         {
             Events.MissionCompleted(null, null);
             GameLevels();
@@ -291,7 +291,7 @@ public class Gamecontroller : MonoBehaviour
         }
 
         // Food collection level. Its results UI uses a shorter 0.2 s delay than the others.
-        if (level5 == true && completeForFood == food)
+        if (level5 == true && completeForFood <= food)
         {
             Debug.Log("game Complete");
             Events.MissionCompleted(null, null);
@@ -314,9 +314,9 @@ public class Gamecontroller : MonoBehaviour
             }));
         }
 
-        // Police levels complete when the police count equals completeForPolice, which was set for
-        // this level in LoadLevelData.
-        if (level6 == true && completeForPolice == police)
+        // Police levels complete when the police count reaches completeForPolice, which was set
+        // for this level in LoadLevelData.
+        if (level6 == true && completeForPolice <= police)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -340,7 +340,7 @@ public class Gamecontroller : MonoBehaviour
             }));
         }
 
-        if (level7 == true && completeForPolice == police)
+        if (level7 == true && completeForPolice <= police)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -360,7 +360,7 @@ public class Gamecontroller : MonoBehaviour
                 MapUI.SetActive(false);
             }));
         }
-        if (level8 == true && completeForPolice == police)
+        if (level8 == true && completeForPolice <= police)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -402,7 +402,7 @@ public class Gamecontroller : MonoBehaviour
                 MapUI.SetActive(false);
             }));
         }
-        if (level10 == true && CompleteForvehicles == vehicles)
+        if (level10 == true && CompleteForvehicles <= vehicles)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -423,7 +423,7 @@ public class Gamecontroller : MonoBehaviour
             }));
         }
         // Levels 11, 15, 25, 32 and 37 need both the police target and the animal cage target.
-        if (level11 == true && completeForPolice == police && CompleteForAnimalCage == animalCage)
+        if (level11 == true && completeForPolice <= police && CompleteForAnimalCage <= animalCage)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -443,7 +443,7 @@ public class Gamecontroller : MonoBehaviour
                 MapUI.SetActive(false);
             }));
         }
-        if (level12 == true && completeForFood == food)
+        if (level12 == true && completeForFood <= food)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -464,7 +464,7 @@ public class Gamecontroller : MonoBehaviour
                 MapUI.SetActive(false);
             }));
         }
-        if (level13 == true && completeForPolice == police)
+        if (level13 == true && completeForPolice <= police)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -484,7 +484,7 @@ public class Gamecontroller : MonoBehaviour
                 MapUI.SetActive(false);
             }));
         }
-        if (level14 == true && CompleteForPedestrains == Pedestrains)
+        if (level14 == true && CompleteForPedestrains <= Pedestrains)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -504,7 +504,7 @@ public class Gamecontroller : MonoBehaviour
                 MapUI.SetActive(false);
             }));
         }
-        if (level15 == true && completeForPolice == police && CompleteForAnimalCage == animalCage)
+        if (level15 == true && completeForPolice <= police && CompleteForAnimalCage <= animalCage)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -549,7 +549,7 @@ public class Gamecontroller : MonoBehaviour
 
         }
 
-        if (level17 == true && CompleteForvehicles == vehicles)
+        if (level17 == true && CompleteForvehicles <= vehicles)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -570,7 +570,7 @@ public class Gamecontroller : MonoBehaviour
             }));
         }
 
-        if (level18 == true && completeForPolice == police)
+        if (level18 == true && completeForPolice <= police)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -591,7 +591,7 @@ public class Gamecontroller : MonoBehaviour
             }));
         }
 
-        if (level19 == true && completeForFood == food)
+        if (level19 == true && completeForFood <= food)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -612,7 +612,7 @@ public class Gamecontroller : MonoBehaviour
             }));
         }
 
-        if (level20 == true && completeForPolice == police)
+        if (level20 == true && completeForPolice <= police)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -632,7 +632,7 @@ public class Gamecontroller : MonoBehaviour
                 MapUI.SetActive(false);
             }));
         }
-        if (level21 == true && CompleteForPedestrains == Pedestrains)
+        if (level21 == true && CompleteForPedestrains <= Pedestrains)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -674,7 +674,7 @@ public class Gamecontroller : MonoBehaviour
             }));
         }
 
-        if (level23 == true && completeForPolice == police)
+        if (level23 == true && completeForPolice <= police)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -695,7 +695,7 @@ public class Gamecontroller : MonoBehaviour
             }));
         }
 
-        if (level24 == true && CompleteForvehicles == vehicles)
+        if (level24 == true && CompleteForvehicles <= vehicles)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -715,7 +715,7 @@ public class Gamecontroller : MonoBehaviour
                 MapUI.SetActive(false);
             }));
         }
-        if (level25 == true && completeForPolice == police && CompleteForAnimalCage == animalCage)
+        if (level25 == true && completeForPolice <= police && CompleteForAnimalCage <= animalCage)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -735,7 +735,7 @@ public class Gamecontroller : MonoBehaviour
                 MapUI.SetActive(false);
             }));
         }
-        if (level26 == true && completeForFood == food)
+        if (level26 == true && completeForFood <= food)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -756,7 +756,7 @@ public class Gamecontroller : MonoBehaviour
                 MapUI.SetActive(false);
             }));
         }
-        if (level27 == true && completeForPolice == police)
+        if (level27 == true && completeForPolice <= police)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -776,7 +776,7 @@ public class Gamecontroller : MonoBehaviour
                 MapUI.SetActive(false);
             }));
         }
-        if (level28 == true && CompleteForPedestrains == Pedestrains)
+        if (level28 == true && CompleteForPedestrains <= Pedestrains)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -817,7 +817,7 @@ public class Gamecontroller : MonoBehaviour
             }));
         }
 
-        if (level30 == true && completeForPolice == police)
+        if (level30 == true && completeForPolice <= police)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -838,7 +838,7 @@ public class Gamecontroller : MonoBehaviour
             }));
         }
 
-        if (level31 == true && CompleteForvehicles == vehicles)
+        if (level31 == true && CompleteForvehicles <= vehicles)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -858,7 +858,7 @@ public class Gamecontroller : MonoBehaviour
                 MapUI.SetActive(false);
             }));
         }
-        if (level32 == true && completeForPolice == police && CompleteForAnimalCage == animalCage)
+        if (level32 == true && completeForPolice <= police && CompleteForAnimalCage <= animalCage)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -878,7 +878,7 @@ public class Gamecontroller : MonoBehaviour
                 MapUI.SetActive(false);
             }));
         }
-        if (level33 == true && completeForFood == food)
+        if (level33 == true && completeForFood <= food)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -899,7 +899,7 @@ public class Gamecontroller : MonoBehaviour
                 MapUI.SetActive(false);
             }));
         }
-        if (level34 == true && CompleteForPedestrains == Pedestrains)
+        if (level34 == true && CompleteForPedestrains <= Pedestrains)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -940,7 +940,7 @@ public class Gamecontroller : MonoBehaviour
             }));
         }
 
-        if (level36 == true && completeForPolice == police)
+        if (level36 == true && completeForPolice <= police)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -961,7 +961,7 @@ public class Gamecontroller : MonoBehaviour
             }));
         }
 
-        if (level37 == true && completeForPolice == police && CompleteForAnimalCage == animalCage)
+        if (level37 == true && completeForPolice <= police && CompleteForAnimalCage <= animalCage)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -981,7 +981,7 @@ public class Gamecontroller : MonoBehaviour
                 MapUI.SetActive(false);
             }));
         }
-        if (level38 == true && CompleteForvehicles == vehicles)
+        if (level38 == true && CompleteForvehicles <= vehicles)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -1002,7 +1002,7 @@ public class Gamecontroller : MonoBehaviour
             }));
         }
 
-        if (level39 == true && CompleteForPedestrains == Pedestrains)
+        if (level39 == true && CompleteForPedestrains <= Pedestrains)
         {
             Events.MissionCompleted(null, null);
             Debug.Log("game Complete");
@@ -1908,10 +1908,7 @@ public class Gamecontroller : MonoBehaviour
                 level37 = true;
                 level37Activate.SetActive(true);
                 completeForPolice = 10;
-                // The cage target is copied from the live animalCage count at load time, usually
-                // 0, which makes the cage part of the condition hold while the count stays at that
-                // value.
-                CompleteForAnimalCage = animalCage;
+                CompleteForAnimalCage = 1;
                 mKillcounter.GetComponent<KillCounter>().mTotalcount = completeForPolice;
                 PlayerPrefs.SetInt("Time", 240);
                 break;

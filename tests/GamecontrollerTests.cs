@@ -239,14 +239,26 @@ public class GamecontrollerTests
     }
 
     [Fact]
-    public void CountPassingItsTargetInOneFrameDoesNotComplete()
+    public void CountPassingItsTargetInOneFrameStillCompletes()
     {
         var controller = Load("level 2");
         int score = PlayerPrefs.GetInt("Score");
         Kill(Events.AddKillPointsVehicle, 2);
         Run(1f);
-        Assert.Equal(score, PlayerPrefs.GetInt("Score"));
+        Assert.Equal(score + 100, PlayerPrefs.GetInt("Score"));
+        Assert.True(controller.UiComplete.activeSelf);
+    }
+
+    [Fact]
+    public void Level37NeedsAnAnimalCageBesidesThePolice()
+    {
+        var controller = Load("level 37");
+        Kill(Events.Police, 10);
+        Run(1f);
         Assert.False(controller.UiComplete.activeSelf);
+        Kill(Events.AnimalsBreakFree, 1);
+        Run(1f);
+        Assert.True(controller.UiComplete.activeSelf);
     }
 
     [Fact]
