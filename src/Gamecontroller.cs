@@ -1990,7 +1990,7 @@ public class Gamecontroller : MonoBehaviour
         Events.OnGameStart += GameStart;
         Events.OnGameEnd += GameEnd;
         Events.AddKillPointsHuman += KillPointsHuman;
-        Events.AddKillPointsVehicle += KIllPointsVehicle;
+        Events.AddKillPointsVehicle += KillPointsVehicle;
         Events.AddScore += ScoreInGame;
         Events.MissionFailed += MissionFail;
         Events.CageBreak += GorillaCage;
@@ -2004,7 +2004,7 @@ public class Gamecontroller : MonoBehaviour
         Events.OnGameStart -= GameStart;
         Events.OnGameEnd -= GameEnd;
         Events.AddKillPointsHuman -= KillPointsHuman;
-        Events.AddKillPointsVehicle -= KIllPointsVehicle;
+        Events.AddKillPointsVehicle -= KillPointsVehicle;
         Events.AddScore -= ScoreInGame;
         Events.MissionFailed -= MissionFail;
         Events.CageBreak -= GorillaCage;
@@ -2027,7 +2027,7 @@ public class Gamecontroller : MonoBehaviour
     /// <summary>
     /// Same contract as KillPointsHuman: obj must be a boxed int, and each event adds one vehicle.
     /// </summary>
-    public void KIllPointsVehicle(object obj,EventArgs args)
+    public void KillPointsVehicle(object obj,EventArgs args)
     {
         int timesKilled = (int)obj;
         vehicles++;
