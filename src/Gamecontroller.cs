@@ -1700,9 +1700,7 @@ public class Gamecontroller : MonoBehaviour
                 level8 = true;
                 completeForPolice = 6;
                 mKillcounter.GetComponent<KillCounter>().mTotalcount = completeForPolice;
-                // Calling SetActive twice with the same value has the same effect as calling it
-                // once.
-                level8Activate.SetActive(true); level8Activate.SetActive(true);
+                level8Activate.SetActive(true);
                 PlayerPrefs.SetInt("Time", 90);
                 break;
             // No counter target is set. Level 9 completes on the checkpoint and has only 40 s.
