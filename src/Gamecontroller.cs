@@ -2061,9 +2061,9 @@ public class Gamecontroller : MonoBehaviour
     public void ScoreInGame(object obj, EventArgs args)
     {
         int currency = (int)obj;
-        // The compound assignment adds the stored Score to currency, then saves the sum. With 100
-        // passed and 300 stored, 400 is saved.
-        PlayerPrefs.SetInt("Score", currency += (PlayerPrefs.GetInt("Score")));
+        // Adds the stored Score to currency, then saves the sum. With 100 passed and 300 stored,
+        // 400 is saved.
+        PlayerPrefs.SetInt("Score", currency + PlayerPrefs.GetInt("Score"));
 
     }
     void GameStart(object obj, EventArgs args)
