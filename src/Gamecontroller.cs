@@ -1938,8 +1938,7 @@ public class Gamecontroller : MonoBehaviour
     /// </summary>
     private void LevelProcessor()
     {
-        string levelNameFromMenu = PlayerPrefs.GetString("LevelName");
-        selectedLevelName = levelNameFromMenu;
+        selectedLevelName = PlayerPrefs.GetString("LevelName");
     }
     /// <summary>
     /// Reloads the current scene through Mad Level Manager, so every counter and flag here starts
